@@ -33,8 +33,11 @@ namespace Client.Processor
                 return;
             }
 
-            // All five fields are overwritten from the message, so an older message arriving later
-            // replaces newer values.
+            // A status older than the athlete's last update changes nothing; one as new or newer
+            // overwrites all five fields.
+            if (m.LastUpdatedTime < athlete.LastUpdatedTime)
+                return;
+
             athlete.CurrentStatus = m.Status;
             athlete.StartTime = m.StartTime;
             athlete.DistanceCovered = m.DistanceCovered;

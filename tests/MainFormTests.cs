@@ -53,6 +53,14 @@ public class MainFormTests
     }
 
     [Fact]
+    public void OlderStatusArrivingLaterChangesNothing()
+    {
+        Receive(Ada, Status, Status.Replace("3000.5", "900").Replace("10:05", "10:01"));
+
+        Assert.Equal(3000.5, _form.KnownAthletes[0].DistanceCovered);
+    }
+
+    [Fact]
     public void DatagramOfAnotherKindIsDropped()
     {
         Receive("Hello,1", Ada);
