@@ -21,6 +21,7 @@ namespace Client
         public MainForm(int port)
         {
             _udpClient = new UdpClient(port);
+            Width = 1100;
             Controls.Add(new DataGridView
             {
                 Dock = DockStyle.Fill, AllowUserToAddRows = false, DataSource = KnownAthletes
