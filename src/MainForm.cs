@@ -43,8 +43,8 @@ namespace Client
             try
             {
                 var message = Base.Messages.Message.Decode(text);
-                var processor = Type.GetType($"Client.Processor.{message.GetType().Name}Processor", true);
-                ((IProcessor)Activator.CreateInstance(processor)).Execute(this, message, senderEndPoint);
+                var processorType = Type.GetType($"Client.Processor.{message.GetType().Name}Processor", true);
+                ((IProcessor)Activator.CreateInstance(processorType)).Execute(this, message, senderEndPoint);
             }
             catch (Exception e)
             {
